@@ -170,7 +170,8 @@ public class Controller : MonoBehaviour {
         RotateSpeed = 7.0f;
         // MoveDir is already scaled by MoveSpeed, so the step grows with MoveSpeed squared: at 5
         // it is 5/5 * 5 = 5 units per second at full stick.
-        transform.Translate(MoveSpeed / 5 * MoveDir * Time.deltaTime);
+        // MoveDir is already a world direction (TransformDirection), so it moves in world space.
+        transform.Translate(MoveSpeed / 5 * MoveDir * Time.deltaTime, Space.World);
        
 		if (!Jumping)
 		{
@@ -203,7 +204,7 @@ public class Controller : MonoBehaviour {
 	{
         PlayDinoStepClip();
 		RotateSpeed = 10.0f;
-            transform.Translate(MoveSpeed / 5 * MoveDir * Time.deltaTime);
+            transform.Translate(MoveSpeed / 5 * MoveDir * Time.deltaTime, Space.World);
 		DinoAnim.animation.CrossFade("run",0.2f);
         // A negative speed plays the run clip backwards while the dinosaur moves backwards.
         DinoAnim.animation["run"].speed = -0.5f;
@@ -216,7 +217,7 @@ public class Controller : MonoBehaviour {
         AudioSource.PlayClipAtPoint(Resources.Load("DinoShout") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position); 
 		// Adds upward lift to the forward push; ResetJump clears JumpDir.
 		JumpDir.y += 10 ;
-        transform.Translate(MoveSpeed / 4 * JumpDir * Time.deltaTime);
+        transform.Translate(MoveSpeed / 4 * JumpDir * Time.deltaTime, Space.World);
         DinoAnim.animation.CrossFade("bite", 0.2f);
         DinoAnim.animation["bite"].speed = 0.5f;
         
