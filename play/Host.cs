@@ -30,6 +30,7 @@ public static class Host
 			Input.keysDown.Clear();
 		}
 		Input.keys.Clear();
+		Input.keysDown.Clear();
 	}
 
 	/// <summary>
