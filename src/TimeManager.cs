@@ -135,8 +135,8 @@ public class TimeManager : MonoBehaviour {
 		{
              
 			// The timer counts down at half speed: one second of play takes 0.5 from guiTime, so
-			// 60 units last 120 seconds.
-			guiTime -= (Time.deltaTime)/2;
+			// 60 units last 120 seconds. OnGUI runs for several events a frame; only the repaint counts.
+			if(Event.current.type == EventType.Repaint) guiTime -= (Time.deltaTime)/2;
              // countDownSeconds is 0 here, so restSeconds is the negative of guiTime; the display
              // uses Abs to show it.
              restSeconds =  countDownSeconds - guiTime;

@@ -1,4 +1,4 @@
-// Stand-in for what Unity draws: GUI elements, skins, animation, animator, particles and
+// Stand-in for what Unity draws: GUI elements, skins, GUI events, animation, animator, particles and
 // editor gizmos. Nothing is rendered; each keeps the state the scripts set, for the host to show.
 using System.Collections.Generic;
 
@@ -49,6 +49,17 @@ namespace UnityEngine
 		public static GUISkin skin;
 		public static Color color;
 		public static Matrix4x4 matrix;
+	}
+
+	public enum EventType { Layout, Repaint }
+
+	/// <summary>
+	/// The GUI event that OnGUI is called for: each frame a layout, then a repaint.
+	/// </summary>
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
 	}
 
 	public class AnimationState

@@ -248,7 +248,11 @@ namespace UnityEngine
 			CallEach("Update");
 			Physics.Step();
 			CallEach("LateUpdate");
-			CallEach("OnGUI");
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+			{
+				Event.current = new Event { type = type };
+				CallEach("OnGUI");
+			}
 			foreach (var i in invokes.Where(i => i.Item3 <= Time.time).ToList())
 			{
 				invokes.Remove(i);
