@@ -160,11 +160,10 @@ public class selectionDino : MonoBehaviour
             case 1:
                 Debug.Log("Dino Selected" + currentIndex);
                 SelectedCroc = "Croc" + currentIndex;
-                // Only dino 1 sets Loading.LevelToGo to Loading; dinos 2 to 5 set it to
-                // LevelSelection before loading the Loading scene.
+                // As for dinos 2 to 5, the Loading scene goes on to LevelSelection.
                 if (PlayerPrefs.GetString("ComeFrom") == "LevelComplete")
                 {
-                    Loading.LevelToGo = "Loading";
+                    Loading.LevelToGo = "LevelSelection";
                     Application.LoadLevel("Loading");
                 }
                 else

@@ -105,9 +105,10 @@ public class MenuTests : SceneTest
 		Host.Click(640, 400);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("LevelSelection", Loading.LevelToGo);
+		Loading.LevelToGo = null;
 		Host.Load("DinoSelection");
 		Host.Click(640, 400);
 		Assert.Equal("Loading", Application.loadedLevelName);
-		Assert.Equal("Loading", Loading.LevelToGo);
+		Assert.Equal("LevelSelection", Loading.LevelToGo);
 	}
 }
