@@ -136,7 +136,7 @@ public class Controller : MonoBehaviour {
 			MoveRight();
 		}
         
-		if (Input.GetKeyDown(KeyCode.Space))
+		if (Input.GetKeyDown(KeyCode.Space) && !Jumping)
         {
             Jumping = true;
             Jump();
