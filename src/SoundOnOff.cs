@@ -53,13 +53,13 @@ public class SoundOnOff : MonoBehaviour {
 		if(PlayerPrefs.GetString("Sound") != "On")
 		{
 			AudioListener.volume = 0.0f;
-			transform.guiTexture.guiTexture.texture = OffTexture;
+			transform.guiTexture.texture = OffTexture;
 		}
 		
 		else
 		{
 			AudioListener.volume = 1.0f;
-			transform.guiTexture.guiTexture.texture = onTexture;
+			transform.guiTexture.texture = onTexture;
 		}
 	}
 	
@@ -70,7 +70,7 @@ public class SoundOnOff : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetString("Sound") != "On")
 		{
-			transform.guiTexture.guiTexture.texture = onTexture;
+			transform.guiTexture.texture = onTexture;
 			
 			Debug.Log("On");
 			PlayerPrefs.SetString("Sound","On");
@@ -79,7 +79,7 @@ public class SoundOnOff : MonoBehaviour {
 		}
 		else{
 			AudioListener.volume = 0.0f;
-			transform.guiTexture.guiTexture.texture= OffTexture;
+			transform.guiTexture.texture= OffTexture;
 			
 			PlayerPrefs.SetString("Sound","Off");
 			
