@@ -98,11 +98,11 @@ public class Controller : MonoBehaviour {
 		// heading.
 		if (transform.eulerAngles.z > 5f) transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,0);
         // Quaternion.z is a component in the range -1 to 1, so this test against 20 is never true.
-        if (transform.rotation.z >= 20.0f) transform.localRotation = Quaternion.Euler(0,0,0);	
+        if (transform.rotation.z >= 20.0f) transform.localRotation = Quaternion.identity;	
 		
 		 MoveDir = CrossPlatformInput.GetAxis("Vertical") * transform.TransformDirection(Vector3.forward) * MoveSpeed  ;
          // The jump push always goes forward at full MoveSpeed, whatever the stick input is.
-         JumpDir = transform.TransformDirection(Vector3.forward) * 1 * MoveSpeed ;
+         JumpDir = transform.TransformDirection(Vector3.forward) * MoveSpeed ;
 		if (Input.GetKey(KeyCode.UpArrow) || CrossPlatformInput.GetAxis ("Vertical")>0.1f)
 		{
 			MoveForward();
@@ -246,7 +246,7 @@ public class Controller : MonoBehaviour {
 	{
         Jumping = false;
         Attacking = false;
-		JumpDir = new Vector3(0, 0, 0);
+		JumpDir = Vector3.zero;
 	}
 	
 	/// <summary>
@@ -259,7 +259,7 @@ public class Controller : MonoBehaviour {
 		// AddComponent on an object that already has a Rigidbody returns null in Unity, so this
 		// relies on the object having none.
 		obj.AddComponent<Rigidbody>();
-        obj.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y,MoveDir.z) * speed);
+        obj.rigidbody.AddForce(MoveDir * speed);
 		// The new tag keeps the object out of every tag branch in OnCollisionEnter, so it scores
 		// only once.
 		obj.tag = "Secondtime";

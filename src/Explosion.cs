@@ -16,7 +16,7 @@ public class Explosion : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (transform.eulerAngles.z >= 20.0f) transform.localRotation = Quaternion.Euler(0,0,0);
+		if (transform.eulerAngles.z >= 20.0f) transform.localRotation = Quaternion.identity;
 	}
 	
 	void OnCollisionEnter(Collision ColObj)
