@@ -253,13 +253,13 @@ public class Controller : MonoBehaviour {
 	/// Gives a struck object a temporary rigidbody and pushes it along the move direction; the
 	/// rigidbody is removed after 1.5 seconds.
 	/// </summary>
-	private void ForceObj(float speed, GameObject obj)
+	private void ForceObj(float force, GameObject obj)
 	{
 	
 		// AddComponent on an object that already has a Rigidbody returns null in Unity, so this
 		// relies on the object having none.
 		obj.AddComponent<Rigidbody>();
-        obj.rigidbody.AddForce(MoveDir * speed);
+        obj.rigidbody.AddForce(MoveDir * force);
 		// The new tag keeps the object out of every tag branch in OnCollisionEnter, so it scores
 		// only once.
 		obj.tag = "Secondtime";
@@ -574,10 +574,10 @@ if(LevelSelection.levelname == "level1" || loadedlevelname == "level1")
     /// Example: a 512 wide texture on a 1920 wide screen gets 1920 * 512 / 1280 = 768 pixels;
     /// height scales the same way against 800.
     /// </summary>
-    private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    private void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight)
     {
 
-        guitextureName.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
+        texture.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
 
     }
 
